@@ -1,0 +1,8 @@
+namespace GameDataEditor
+{
+    public class GDEUserData : IGDEData
+    {
+        public int money;
+        public string nowcar;
+    }
+}
