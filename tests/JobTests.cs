@@ -284,16 +284,15 @@ public class JobTests
     {
         Do("scene CarPark");
         var car = Get<VehicleController>("Car");
-        Assert.Contains("log: Sound: Ride", Do("key V"));
+        Assert.DoesNotContain("Sound: Ride", Do("key V"));
+        Assert.Contains("log: Sound: Ride", Do("RideTrigger OnTriggerEnter", "key V"));
         Assert.False(car.isCanUse);
         Do("wait 0.6");
         Assert.True(car.isCanUse);
         Do("key C", "wait 0.6");
         Assert.False(car.isCanUse);
-        Do("RideTrigger OnTriggerEnter");
-        Assert.True(Get<GoUpTriger>("RideTrigger").havePeople);
         Do("RideTrigger OnTriggerExit");
-        Assert.False(Get<GoUpTriger>("RideTrigger").havePeople);
+        Assert.DoesNotContain("Sound: Ride", Do("key V"));
     }
 
     [Fact]
